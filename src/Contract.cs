@@ -152,4 +152,10 @@ namespace Robotics.Proxy
     }
     #endregion
 
+    /// <summary>
+    /// Oak_Move main operations port: the lookup and drop operations that every service takes.
+    /// </summary>
+    public class Oak_MoveOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop>
+    {
+    }
 }
