@@ -5,8 +5,7 @@
  * Contract.Identifier, the optional service name and any partners. They then post a Create message
  * to the given constructor port and return the response port at once. The caller receives the
  * CreateResponse or a Fault on that port through CCR receivers. CombinedOperationsPort registers
- * its operations port under the same identifier string as Contract.Identifier, so the two literals
- * must stay equal.
+ * its operations port under Contract.Identifier.
  */
 using System;
 using System.Collections.Generic;
@@ -141,7 +140,7 @@ namespace Robotics.Proxy
             // init service
             base.Initialize(
                 new DssOperationsPortMetadata(this.Oak_MoveOperations, 
-                "http://schemas.lanbemex.com/2008/11/oak_move.html", "Oak_MoveOperations", "")
+                Contract.Identifier, "Oak_MoveOperations", "")
                 );
         }
 
