@@ -65,13 +65,13 @@ namespace Robotics.Proxy
 
             // Create pairs the service description with the result port, so the constructor's
             // reply is posted to result.
-            Microsoft.Dss.Services.Constructor.Create createRequestType = new Microsoft.Dss.Services.Constructor.Create(
+            Microsoft.Dss.Services.Constructor.Create createRequest = new Microsoft.Dss.Services.Constructor.Create(
                  serviceInfo,
                  result
                  );
 
             // create the service
-            constructorServicePort.Post(createRequestType);
+            constructorServicePort.Post(createRequest);
 
             // The port is returned before the constructor has replied; it is filled asynchronously
             // once creation succeeds or fails.
@@ -107,13 +107,13 @@ namespace Robotics.Proxy
             }
 
             // request
-            Microsoft.Dss.Services.Constructor.Create createRequestType = new Microsoft.Dss.Services.Constructor.Create(
+            Microsoft.Dss.Services.Constructor.Create createRequest = new Microsoft.Dss.Services.Constructor.Create(
                  serviceInfo,
                  result
                  );
 
             // create the service
-            constructorServicePort.Post(createRequestType);
+            constructorServicePort.Post(createRequest);
 
             // Nothing is awaited here either; the caller must attach a receiver to learn the
             // outcome.
